@@ -1,0 +1,59 @@
+// Stand-in for DevExpress (DevExpress.Utils): the shared option types that the module's
+// controls and reports set. Not the vendor's library; only what the module calls.
+using System;
+using System.Drawing;
+
+namespace DevExpress.Utils
+{
+    public enum DefaultBoolean { True, False, Default }
+
+    public enum FormatType { None, Numeric, DateTime, Custom }
+
+    public enum HorzAlignment { Default, Near, Center, Far }
+
+    public enum WordWrap { Default, Wrap, NoWrap }
+
+    public struct PointFloat
+    {
+        public PointFloat(float x, float y) { X = x; Y = y; }
+        public float X { get; set; }
+        public float Y { get; set; }
+    }
+
+    // A display format: FormatString applied to a value, as "{0:...}" or as a bare format.
+    public class FormatInfo
+    {
+        public string FormatString { get; set; } = string.Empty;
+        public FormatType FormatType { get; set; }
+
+        public string Format(object value)
+        {
+            if (value == null || value is DBNull) return string.Empty;
+            if (string.IsNullOrEmpty(FormatString)) return Convert.ToString(value);
+            return FormatString.Contains("{")
+                ? string.Format(FormatString, value)
+                : string.Format("{0:" + FormatString + "}", value);
+        }
+    }
+
+    public class AppearanceOptions
+    {
+        public bool UseBackColor { get; set; }
+        public bool UseForeColor { get; set; }
+        public bool UseTextOptions { get; set; }
+    }
+
+    public class TextOptions
+    {
+        public HorzAlignment HAlignment { get; set; }
+        public WordWrap WordWrap { get; set; }
+    }
+
+    public class AppearanceObject
+    {
+        public Color BackColor { get; set; } = Color.Empty;
+        public Color ForeColor { get; set; } = Color.Empty;
+        public AppearanceOptions Options { get; } = new AppearanceOptions();
+        public TextOptions TextOptions { get; } = new TextOptions();
+    }
+}
