@@ -259,23 +259,40 @@ namespace eJor
             }
 
             var focusedRowHandle = gridView1.FocusedRowHandle;
-            ShowLoading(process, completed, "Хүлээнэ үү...");
+            ShowLoading(MainProcess, completed, "Хүлээнэ үү...");
             return;
-
-            void process()
-            {
-                DBRes.AddParam(new SqlParameter("@Start", SqlDbType.DateTime)).Value = edStart.EditValue;
-                DBRes.AddParam(new SqlParameter("@End", SqlDbType.DateTime)).Value = edEnd.EditValue;
-                DBRes.AddParam(new SqlParameter("@w_id", SqlDbType.Int)).Value = lookUpEdit2.EditValue;
-                DBRes.Fill(DsMain, "SELECT *, converted_date AS date, pa_name AS product_act_name, qcp01005_e_user_id() AS entry_user_name FROM qcp15007 WHERE (@Start IS NULL or converted_date >= @Start) and (@End IS NULL or converted_date <= @End) and factory_bill_act_id=1070 and (@w_id IS NULL or w_id = @w_id) ORDER BY converted_date DESC;",
-                    MainTableName);
-            }
 
             void completed()
             {
                 grid.DataSource = DsMain.Tables[MainTableName];
                 gridView1.FocusedRowHandle = focusedRowHandle;
             }
+        }
+
+        private void MainProcess()
+        {
+            DBRes.AddParam(new SqlParameter("@Start", SqlDbType.DateTime)).Value = edStart.EditValue;
+            DBRes.AddParam(new SqlParameter("@End", SqlDbType.DateTime)).Value = edEnd.EditValue;
+            DBRes.AddParam(new SqlParameter("@w_id", SqlDbType.Int)).Value = lookUpEdit2.EditValue;
+            DBRes.Fill(DsMain, "SELECT *, converted_date AS date, pa_name AS product_act_name, qcp01005_e_user_id() AS entry_user_name FROM qcp15007 WHERE (@Start IS NULL or converted_date >= @Start) and (@End IS NULL or converted_date <= @End) and factory_bill_act_id=1070 and (@w_id IS NULL or w_id = @w_id) ORDER BY converted_date DESC;",
+                MainTableName);
+        }
+
+        // By now PUT_VAT has recorded the receipt on the bill: the list is read again, in place, so
+        // that the focused bill shows it.
+        private void SendVatProcess()
+        {
+            MainProcess();
+        }
+
+        // Refunds each drug line of the bill focused on the list, then reads the refunds and the list again.
+        private void RefundProcess()
+        {
+            DBRes.AddParam(new SqlParameter("@num", SqlDbType.NVarChar)).Value = gridView1.GetFocusedDataRow()["num"];
+            DBRes.AddParam(new SqlParameter("@user_id", SqlDbType.Int)).Value = UserID;
+            DBRes.Fill(DsMain, "eJor_refund;", "eJor_refund");
+            RefundListProcess();
+            MainProcess();
         }
 
         private void LoadReportData()

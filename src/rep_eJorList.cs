@@ -117,13 +117,13 @@ namespace eJor
 			n.DataBindings.Add("Text", ds, "n", "{0:n2}");
 			Topic_date.DataBindings.Add("Text", ds, "Topic_date");
 			EJorEvent_date.DataBindings.Add("Text", ds, "EJorEvent_date", "{0:yyyy-MM-dd}");
-			Quantity_ceaseCost.DataBindings.Add("Text", ds, "Quantity_ceaseCost", "reason");
+			Quantity_ceaseCost.DataBindings.Add("Text", ds, "Quantity_ceaseCost", "{0:n0}");
 			reason.DataBindings.Add("Text", ds, "reason");
 			Quantity_total.DataBindings.Add("Text", ds, "Quantity_total");
 			total.DataBindings.Add("Text", ds, "total");
 			sum_Quantity_ceaseCost.DataBindings.Add("Text", ds, "Quantity_ceaseCost");
 			// Runs over the whole report, so the footer shows a single grand total.
-			sum_Quantity_ceaseCost.Summary = new DevExpress.XtraReports.UI.XRSummary(DevExpress.XtraReports.UI.SummaryRunning.Report, DevExpress.XtraReports.UI.SummaryFunc.Sum, "reason");
+			sum_Quantity_ceaseCost.Summary = new DevExpress.XtraReports.UI.XRSummary(DevExpress.XtraReports.UI.SummaryRunning.Report, DevExpress.XtraReports.UI.SummaryFunc.Sum, "{0:n0}");
 		}
 
 		protected override void Dispose(bool disposing)
