@@ -29,7 +29,7 @@ namespace eJor.Tests
             using (var admin = new NpgsqlConnection(cs.ToString()))
             {
                 admin.Open();
-                Exec(admin, "DROP DATABASE IF EXISTS ejor_test");
+                Exec(admin, "DROP DATABASE IF EXISTS ejor_test WITH (FORCE)");
                 Exec(admin, "CREATE DATABASE ejor_test");
             }
 
@@ -41,10 +41,11 @@ namespace eJor.Tests
             FormPlugin.UserID = 7;
 
             var ready = new ManualResetEvent(false);
+            Control ui = null;
             var thread = new Thread(() =>
             {
-                pump = new Control();
-                pump.CreateControl();
+                ui = new Control();
+                ui.CreateControl();
                 var timer = new System.Windows.Forms.Timer { Interval = 100 };
                 timer.Tick += (s, e) => Answer();
                 timer.Start();
@@ -55,6 +56,7 @@ namespace eJor.Tests
             thread.IsBackground = true;
             thread.Start();
             ready.WaitOne();
+            pump = ui;
         }
 
         public static void Exec(NpgsqlConnection connection, string sql)
@@ -122,7 +124,9 @@ INSERT INTO ejor_refund VALUES ('R0', 'B2', 1, 4, 3000, greatest(date_trunc('mon
 
         public static T Get<T>(object owner, string field)
         {
-            return (T)owner.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(owner);
+            var type = owner.GetType();
+            while (type.GetField(field, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public) == null) type = type.BaseType;
+            return (T)type.GetField(field, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(owner);
         }
 
         // The next dialogs are answered in this order; an unexpected one is closed.
