@@ -28,11 +28,16 @@ namespace DevExpress.Utils
 
         public string Format(object value)
         {
+            return Format(value, FormatString);
+        }
+
+        public static string Format(object value, string format)
+        {
             if (value == null || value is DBNull) return string.Empty;
-            if (string.IsNullOrEmpty(FormatString)) return Convert.ToString(value);
-            return FormatString.Contains("{")
-                ? string.Format(FormatString, value)
-                : string.Format("{0:" + FormatString + "}", value);
+            if (string.IsNullOrEmpty(format)) return Convert.ToString(value);
+            return format.Contains("{")
+                ? string.Format(format, value)
+                : string.Format("{0:" + format + "}", value);
         }
     }
 

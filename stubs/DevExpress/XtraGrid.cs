@@ -659,9 +659,7 @@ namespace DevExpress.XtraGrid.Views.Grid
                             value = Enumerable.Range(0, n).Select(r => GetRowCellValue(r, field))
                                 .Where(v => v != null && !(v is DBNull)).Sum(Convert.ToDecimal);
                         item.SummaryValue = value;
-                        _sums[item] = value == null ? string.Empty
-                            : string.IsNullOrEmpty(item.DisplayFormat) ? Convert.ToString(value)
-                            : string.Format(item.DisplayFormat, value);
+                        _sums[item] = FormatInfo.Format(value, item.DisplayFormat);
                     }
                     catch (Exception)
                     {
