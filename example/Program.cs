@@ -1,5 +1,5 @@
 // The example host: does the host ERP's part for the module and no more. It reads the database
-// connection and the host's settings from App.config, hands them to FormPlugin and runs FeJorList.
+// connection and the host's settings from App.config, hands them to FormPlugin and shows FeJorList as a dialog.
 using System;
 using System.Configuration;
 using System.Windows.Forms;
@@ -19,6 +19,6 @@ static class Program
         FormPlugin.UserID = int.Parse(settings["UserID"]);
         FormPlugin.DefaultSettings.active_warehouse_id = int.Parse(settings["active_warehouse_id"]);
         FormPlugin.DefaultSettings.is_enable_VAT = bool.Parse(settings["is_enable_VAT"]);
-        Application.Run(new FeJorList());
+        new FeJorList().ShowDialog();
     }
 }

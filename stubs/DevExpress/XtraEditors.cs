@@ -217,6 +217,12 @@ namespace DevExpress.XtraEditors
             if (!syncing && SelectedItem is Entry entry) editValue = entry.Value;
             base.OnSelectedIndexChanged(e);
         }
+
+        protected override void OnKeyDown(KeyEventArgs e)
+        {
+            if (e.KeyData == (Keys.Control | Keys.Delete)) EditValue = null;
+            base.OnKeyDown(e);
+        }
     }
 
     // A date picker showing Properties.DisplayFormat; EditValue keeps the DateTime set in code (or null).

@@ -80,7 +80,8 @@ namespace eJor.Tests
                     select.PerformClick();
                     Assert.Equal(new[] { "B3" }, Nums(list));
 
-                    warehouse.EditValue = null;
+                    typeof(Control).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic)
+                        .Invoke(warehouse, new object[] { new KeyEventArgs(Keys.Control | Keys.Delete) });
                     select.PerformClick();
                     Assert.Contains("Агуулаx сонгоно уу !", Host.Messages);
                     Assert.Equal(new[] { "B3" }, Nums(list));
