@@ -4,7 +4,7 @@ using System;
 
 namespace DevExpress.Data
 {
-    public enum SummaryItemType { Sum, Min, Max, Count, Average, Custom, None }
+    public enum SummaryItemType { Sum, Count, Custom, None }
 
     public enum CustomSummaryProcess { Start, Calculate, Finalize }
 
@@ -14,7 +14,6 @@ namespace DevExpress.Data
         public object Item { get; internal set; }
         public CustomSummaryProcess SummaryProcess { get; internal set; }
         public int RowHandle { get; internal set; }
-        public object FieldValue { get; internal set; }
         public object TotalValue { get; set; }
     }
 

@@ -12,8 +12,6 @@ namespace DevExpress.XtraBars
 
     public class ItemClickEventArgs : EventArgs
     {
-        public ItemClickEventArgs(BarItem item) { Item = item; }
-        public BarItem Item { get; }
     }
 
     public class BarItem : Component
@@ -23,7 +21,7 @@ namespace DevExpress.XtraBars
         public string Name { get; set; }
         public event ItemClickEventHandler ItemClick;
 
-        public void PerformClick() => ItemClick?.Invoke(this, new ItemClickEventArgs(this));
+        public void PerformClick() => ItemClick?.Invoke(this, new ItemClickEventArgs());
     }
 
     public class BarButtonItem : BarItem
@@ -52,7 +50,6 @@ namespace DevExpress.XtraBars
 
     public class BarManager : Component, ISupportInitialize
     {
-        public BarManager() { }
         public BarManager(IContainer container) { container?.Add(this); }
 
         public Control Form { get; set; }
@@ -69,7 +66,6 @@ namespace DevExpress.XtraBars
     {
         private ContextMenuStrip strip;
 
-        public PopupMenu() { }
         public PopupMenu(IContainer container) { container?.Add(this); }
 
         public List<LinkPersistInfo> LinksPersistInfo { get; } = new List<LinkPersistInfo>();

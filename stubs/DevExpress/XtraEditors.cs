@@ -14,27 +14,24 @@ using DevExpress.XtraEditors.Repository;
 
 namespace DevExpress.XtraEditors.Controls
 {
-    public enum ButtonPredefines { Glyph, Close, Right, Left, Up, Down, Ellipsis, Combo, OK, Plus, Minus, Delete, Search, Clear }
+    public enum ButtonPredefines { Combo }
 
     // An editor's side button; kept as a setting only (the plain controls bring their own buttons).
     public class EditorButton
     {
-        public EditorButton() : this(ButtonPredefines.Ellipsis) { }
-        public EditorButton(ButtonPredefines kind) { Kind = kind; }
-        public ButtonPredefines Kind { get; set; }
+        public EditorButton() { }
+        public EditorButton(ButtonPredefines kind) { }
     }
 
     public class LookUpColumnInfo
     {
-        public LookUpColumnInfo(string fieldName, string caption) { FieldName = fieldName; Caption = caption; }
-        public string FieldName { get; set; }
-        public string Caption { get; set; }
+        public LookUpColumnInfo(string fieldName, string caption) { }
     }
 }
 
 namespace DevExpress.XtraEditors.Mask
 {
-    public enum MaskType { None, DateTime, DateTimeAdvancingCaret, Numeric, RegEx, Regular, Simple, Custom }
+    public enum MaskType { RegEx }
 
     public class MaskProperties
     {
@@ -85,7 +82,6 @@ namespace DevExpress.XtraEditors
     public class SimpleButton : Button
     {
         private ToolTip tip;
-        private string toolTip;
 
         public SimpleButton()
         {
@@ -95,10 +91,8 @@ namespace DevExpress.XtraEditors
 
         public string ToolTip
         {
-            get => toolTip;
             set
             {
-                toolTip = value;
                 if (tip == null) tip = new ToolTip();
                 tip.SetToolTip(this, value);
             }
@@ -111,7 +105,7 @@ namespace DevExpress.XtraEditors
         }
     }
 
-    public enum DropDownArrowStyle { Default, SplitButton, Show, Hide }
+    public enum DropDownArrowStyle { Hide }
 
     // A button that opens its PopupMenu under itself when clicked.
     public class DropDownButton : SimpleButton
@@ -123,15 +117,6 @@ namespace DevExpress.XtraEditors
         {
             base.OnClick(e);
             DropDownControl?.ShowPopup(PointToScreen(new Point(0, Height)));
-        }
-
-        protected override void OnPaint(PaintEventArgs e)
-        {
-            base.OnPaint(e);
-            if (DropDownArrowStyle == DropDownArrowStyle.Hide) return;
-            int x = Width - 12, y = Height / 2 - 1;
-            e.Graphics.FillPolygon(Enabled ? Brushes.Black : Brushes.Gray,
-                new[] { new Point(x, y), new Point(x + 7, y), new Point(x + 3, y + 4) });
         }
     }
 
@@ -245,11 +230,7 @@ namespace DevExpress.XtraEditors
             set { editValue = value is DBNull ? null : value; ShowValue(); }
         }
 
-        public DateTime DateTime
-        {
-            get => editValue is DateTime d ? d : DateTime.MinValue;
-            set => EditValue = value;
-        }
+        public DateTime DateTime => editValue is DateTime d ? d : DateTime.MinValue;
 
         private string DisplayPattern()
         {

@@ -20,33 +20,29 @@ using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 
 namespace DevExpress.XtraGrid
 {
-    public enum ColumnFilterMode { Value, DisplayText }
+    public enum ColumnFilterMode { DisplayText }
 
     public class GridSummaryItem
     {
-        public GridSummaryItem() { }
-
-        public GridSummaryItem(SummaryItemType summaryType, string fieldName, string displayFormat)
+        public GridSummaryItem(SummaryItemType summaryType, string fieldName, string displayFormat, object tag)
         {
-            (SummaryType, FieldName, DisplayFormat) = (summaryType, fieldName, displayFormat);
+            (SummaryType, FieldName, DisplayFormat, Tag) = (summaryType, fieldName, displayFormat, tag);
         }
 
-        public string FieldName { get; set; } = string.Empty;
-        public SummaryItemType SummaryType { get; set; } = SummaryItemType.None;
-        public string DisplayFormat { get; set; } = string.Empty;
-        public object Tag { get; set; }
+        public string FieldName { get; }
+        public SummaryItemType SummaryType { get; }
+        public string DisplayFormat { get; }
+        public object Tag { get; }
         public object SummaryValue { get; internal set; }
     }
 
     public class GridColumnSummaryItem : GridSummaryItem
     {
-        public GridColumnSummaryItem() { }
-
         public GridColumnSummaryItem(SummaryItemType summaryType, string fieldName, string displayFormat)
-            : base(summaryType, fieldName, displayFormat) { }
+            : base(summaryType, fieldName, displayFormat, null) { }
 
         public GridColumnSummaryItem(SummaryItemType summaryType, string fieldName, string displayFormat, object tag)
-            : base(summaryType, fieldName, displayFormat) { Tag = tag; }
+            : base(summaryType, fieldName, displayFormat, tag) { }
     }
 
     // The control: binds a DataTable/DataView, owns the scroll bars and hands painting,
@@ -58,7 +54,6 @@ namespace DevExpress.XtraGrid
         private readonly HScrollBar _hs = new HScrollBar { Visible = false, TabStop = false };
         private readonly VScrollBar _vs = new VScrollBar { Visible = false, TabStop = false };
         private BaseView _mainView;
-        private object _dataSource;
         private DataView _view;
         private bool _posted;
 
@@ -97,12 +92,10 @@ namespace DevExpress.XtraGrid
         // A DataTable (its DefaultView is shown) or a DataView; the rows keep the view's order.
         public object DataSource
         {
-            get => _dataSource;
             set
             {
                 if (_view != null) _view.ListChanged -= OnListChanged;
                 if (_view != null) _view.Table.Columns.CollectionChanged -= OnColumnsChanged;
-                _dataSource = value;
                 _view = value as DataView ?? (value as DataTable)?.DefaultView;
                 if (_view != null) _view.ListChanged += OnListChanged;
                 if (_view != null) _view.Table.Columns.CollectionChanged += OnColumnsChanged;
@@ -311,8 +304,6 @@ namespace DevExpress.XtraGrid.Columns
 
         internal GridColumnCollection(GridView view) { _view = view; }
 
-        public GridColumn this[string fieldName] => this.FirstOrDefault(c => c.FieldName == fieldName);
-
         public void AddRange(GridColumn[] columns) => Array.ForEach(columns, Add);
 
         protected override void InsertItem(int index, GridColumn item)
@@ -380,7 +371,7 @@ namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
 
 namespace DevExpress.XtraGrid.Views.Grid
 {
-    public enum GridMultiSelectMode { RowSelect, CellSelect }
+    public enum GridMultiSelectMode { CellSelect }
 
     public class RowCellStyleEventArgs : EventArgs
     {
@@ -396,14 +387,12 @@ namespace DevExpress.XtraGrid.Views.Grid
 
     public class CellMergeEventArgs : EventArgs
     {
-        public CellMergeEventArgs(GridColumn column, int rowHandle1, int rowHandle2, object value1, object value2) =>
-            (Column, RowHandle1, RowHandle2, CellValue1, CellValue2) = (column, rowHandle1, rowHandle2, value1, value2);
+        public CellMergeEventArgs(GridColumn column, int rowHandle1, int rowHandle2) =>
+            (Column, RowHandle1, RowHandle2) = (column, rowHandle1, rowHandle2);
 
         public GridColumn Column { get; }
         public int RowHandle1 { get; }
         public int RowHandle2 { get; }
-        public object CellValue1 { get; }
-        public object CellValue2 { get; }
         public bool Merge { get; set; }
         public bool Handled { get; set; }
     }
@@ -424,7 +413,7 @@ namespace DevExpress.XtraGrid.Views.Grid
     public class GridOptionsSelection
     {
         public bool MultiSelect { get; set; }
-        public GridMultiSelectMode MultiSelectMode { get; set; } = GridMultiSelectMode.RowSelect;
+        public GridMultiSelectMode MultiSelectMode { get; set; }
     }
 
     // ColumnAutoWidth, ShowAutoFilterRow and ShowGroupPanel are kept but not acted on.
@@ -539,12 +528,6 @@ namespace DevExpress.XtraGrid.Views.Grid
             GridControl?.Invalidate();
         }
 
-        public void ClearSelection()
-        {
-            _selection.Clear();
-            GridControl?.Invalidate();
-        }
-
         public GridHitInfo CalcHitInfo(Point pt)
         {
             var hi = new GridHitInfo();
@@ -654,7 +637,7 @@ namespace DevExpress.XtraGrid.Views.Grid
                     try
                     {
                         if (item.SummaryType == SummaryItemType.Count) value = n;
-                        else if (item.SummaryType == SummaryItemType.Custom) value = CustomSummary(item, field, n);
+                        else if (item.SummaryType == SummaryItemType.Custom) value = CustomSummary(item, n);
                         else if (item.SummaryType == SummaryItemType.Sum)
                             value = Enumerable.Range(0, n).Select(r => GetRowCellValue(r, field))
                                 .Where(v => v != null && !(v is DBNull)).Sum(Convert.ToDecimal);
@@ -669,7 +652,7 @@ namespace DevExpress.XtraGrid.Views.Grid
                 }
         }
 
-        private object CustomSummary(GridSummaryItem item, string field, int n)
+        private object CustomSummary(GridSummaryItem item, int n)
         {
             var e = new CustomSummaryEventArgs { Item = item, SummaryProcess = CustomSummaryProcess.Start };
             CustomSummaryCalculate?.Invoke(this, e);
@@ -677,12 +660,10 @@ namespace DevExpress.XtraGrid.Views.Grid
             for (var r = 0; r < n; r++)
             {
                 e.RowHandle = r;
-                e.FieldValue = GetRowCellValue(r, field);
                 CustomSummaryCalculate?.Invoke(this, e);
             }
             e.SummaryProcess = CustomSummaryProcess.Finalize;
             e.RowHandle = GridControl.InvalidRowHandle;
-            e.FieldValue = null;
             CustomSummaryCalculate?.Invoke(this, e);
             return e.TotalValue;
         }
@@ -694,7 +675,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         private bool Merges(GridColumn c, int r1, int r2)
         {
             object v1 = GetRowCellValue(r1, c), v2 = GetRowCellValue(r2, c);
-            var e = new CellMergeEventArgs(c, r1, r2, v1, v2) { Merge = Equals(v1, v2) };
+            var e = new CellMergeEventArgs(c, r1, r2) { Merge = Equals(v1, v2) };
             try { CellMerge?.Invoke(this, e); }
             catch (Exception) { return false; } // the data may be half-refilled; the next paint asks again
             return e.Handled ? e.Merge : Equals(v1, v2);
@@ -849,7 +830,7 @@ namespace DevExpress.XtraGrid.Views.Grid
                 if (multi && (mods & Keys.Control) != 0)
                 {
                     if (IsCellSelected(row, col)) _selection[row].Remove(col);
-                    else SelectUnit(row, col);
+                    else SelectCell(row, col);
                     SetAnchor(row, col);
                 }
                 else if (multi && (mods & Keys.Shift) != 0 && _anchorCol != null) SelectRange(row, col);
@@ -866,16 +847,8 @@ namespace DevExpress.XtraGrid.Views.Grid
         private void Select(int row, GridColumn col)
         {
             _selection.Clear();
-            SelectUnit(row, col);
+            SelectCell(row, col);
             SetAnchor(row, col);
-        }
-
-        // A cell, or in RowSelect mode the whole row.
-        private void SelectUnit(int row, GridColumn col)
-        {
-            if (OptionsSelection.MultiSelectMode == GridMultiSelectMode.RowSelect)
-                foreach (var c in VisibleColumns) SelectCell(row, c);
-            else SelectCell(row, col);
         }
 
         // The rectangle from the anchor cell to this one.
@@ -884,7 +857,6 @@ namespace DevExpress.XtraGrid.Views.Grid
             var cols = VisibleColumns;
             int a = cols.IndexOf(_anchorCol), b = cols.IndexOf(col);
             if (a < 0 || b < 0) return;
-            if (OptionsSelection.MultiSelectMode == GridMultiSelectMode.RowSelect) (a, b) = (0, cols.Count - 1);
             _selection.Clear();
             for (var r = Math.Min(row, _anchorRow); r <= Math.Max(row, _anchorRow); r++)
                 for (var i = Math.Min(a, b); i <= Math.Max(a, b); i++) SelectCell(r, cols[i]);
@@ -920,32 +892,19 @@ namespace DevExpress.XtraGrid.Views.BandedGrid
 {
     public class BandedGridColumn : GridColumn
     {
-        public GridBand OwnerBand { get; internal set; }
     }
 
     public class GridBandColumnCollection : Collection<BandedGridColumn>
     {
-        private readonly GridBand _band;
-
-        internal GridBandColumnCollection(GridBand band) { _band = band; }
-
-        protected override void InsertItem(int index, BandedGridColumn item)
-        {
-            item.OwnerBand = _band;
-            base.InsertItem(index, item);
-        }
     }
 
     public class GridBand
     {
-        public GridBand() { Columns = new GridBandColumnCollection(this); }
-
         public string Caption { get; set; } = string.Empty;
         public string Name { get; set; } = string.Empty;
-        public bool Visible { get; set; } = true;
         public int VisibleIndex { get; set; }
         public int Width { get; set; } = 75; // the shown width is the sum of its visible columns
-        public GridBandColumnCollection Columns { get; }
+        public GridBandColumnCollection Columns { get; } = new GridBandColumnCollection();
         public AppearanceObject AppearanceHeader { get; } = new AppearanceObject();
     }
 
@@ -960,7 +919,7 @@ namespace DevExpress.XtraGrid.Views.BandedGrid
         public GridBandCollection Bands { get; } = new GridBandCollection();
 
         private IEnumerable<GridBand> ShownBands =>
-            Bands.Where(b => b.Visible && b.VisibleIndex >= 0).OrderBy(b => b.VisibleIndex);
+            Bands.Where(b => b.VisibleIndex >= 0).OrderBy(b => b.VisibleIndex);
 
         public override IList<GridColumn> VisibleColumns =>
             ShownBands.SelectMany(b => b.Columns.Where(c => c.Visible)).Cast<GridColumn>().ToList();
