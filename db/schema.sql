@@ -73,10 +73,11 @@ CREATE FUNCTION rep_eJor("Start" timestamp, "End" timestamp, w_id integer)
 RETURNS TABLE (warehouse text, date timestamp, bill_id text, num text, product_act_name text,
                customer_name text, customer_register text, entry_user_name text, phone text,
                description text, row_no integer, product_name text, quantity numeric, price numeric,
-               amount numeric)
+               amount numeric, vat_bill_id text)
 LANGUAGE sql STABLE AS $$
   SELECT b.warehouse, b.converted_date, b.bill_id, b.num, b.pa_name, b.customer_name, b.customer_register,
-         qcp01005_e_user_id(), b.phone, b.description, l.row_no, l.product_name, l.quantity, l.price, l.amount
+         qcp01005_e_user_id(), b.phone, b.description, l.row_no, l.product_name, l.quantity, l.price, l.amount,
+         b.vat_bill_id
   FROM qcp15007 b JOIN ejor_bill_line l ON l.num = b.num
   WHERE ($3 IS NULL OR b.w_id = $3) AND ejor_in_period(b.converted_date, $1, $2)
   ORDER BY b.converted_date, b.num, l.row_no

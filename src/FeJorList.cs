@@ -278,11 +278,12 @@ namespace eJor
                 MainTableName);
         }
 
-        // By now PUT_VAT has recorded the receipt on the bill: the list is read again, in place, so
-        // that the focused bill shows it.
+        // By now PUT_VAT has recorded the receipt on the bill: the list and the report are read again,
+        // in place, so that the focused bill shows it and is not sent twice.
         private void SendVatProcess()
         {
             MainProcess();
+            ReportProcess();
         }
 
         // Refunds each drug line of the bill focused on the list, then reads the refunds and the list again.
@@ -320,11 +321,13 @@ namespace eJor
         private void btnGroup_Click(object sender, EventArgs e)
         {
             var billId = string.Empty;
-            if (xtraTabControl1.SelectedTabPage == xtraTabPage1)
+            var billView = xtraTabControl1.SelectedTabPage == xtraTabPage3 ? bandedGridView1
+                : xtraTabControl1.SelectedTabPage == xtraTabPage1 ? gridView1 : null;
+            if (billView != null)
             {
                 try
                 {
-                    billId = gridView1.GetFocusedDataRow()["num"].ToString();
+                    billId = billView.GetFocusedDataRow()["num"].ToString();
                 }
                 catch
                 {
@@ -337,8 +340,8 @@ namespace eJor
                 return;
 
             var vatBillId = string.Empty;
-            if (xtraTabControl1.SelectedTabPage == xtraTabPage1)
-                vatBillId = gridView1.GetFocusedDataRow()["vat_bill_id"].ToString();
+            if (billView != null)
+                vatBillId = billView.GetFocusedDataRow()["vat_bill_id"].ToString();
 
             if (vatBillId == string.Empty)
             {
@@ -474,11 +477,11 @@ namespace eJor
                 catch (IOException ex)
                 {
                     SetOrShowErrMsg(ex.Message);
+                    OZTailan.Dispose();
                     saveFileDialog.Dispose();
                     return;
                 }
 
-                OZTailan.Dispose();
                 if (MessageBox.Show("Файлыг нээх үү?", "Асуулт", MessageBoxButtons.YesNo, MessageBoxIcon.Question) ==
                     DialogResult.Yes)
                     Process.Start(new ProcessStartInfo()
@@ -487,6 +490,7 @@ namespace eJor
                     });
             }
 
+            OZTailan.Dispose();
             saveFileDialog.Dispose();
         }
 

@@ -114,7 +114,7 @@ namespace eJor
 			// Bound after the numbering, so the n values reach the detail cells.
 			DataSource = ds;
 			DataMember = "tbl1";
-			n.DataBindings.Add("Text", ds, "n", "{0:n2}");
+			n.DataBindings.Add("Text", ds, "n", "{0:n0}");
 			Topic_date.DataBindings.Add("Text", ds, "Topic_date");
 			EJorEvent_date.DataBindings.Add("Text", ds, "EJorEvent_date", "{0:yyyy-MM-dd}");
 			Quantity_ceaseCost.DataBindings.Add("Text", ds, "Quantity_ceaseCost", "{0:n0}");

@@ -1,6 +1,9 @@
 using System;
+using System.Windows.Forms;
 using DevExpress.XtraEditors;
+using DevExpress.XtraGrid.Views.BandedGrid;
 using DevExpress.XtraGrid.Views.Grid;
+using DevExpress.XtraTab;
 using Xunit;
 
 namespace eJor.Tests
@@ -34,6 +37,34 @@ namespace eJor.Tests
                     Host.Answer(Host.Button("Yes"));
                     Host.Get<SimpleButton>(form, "btnGroup").PerformClick();
                     Assert.Equal(vatBillId, list.GetFocusedDataRow()["vat_bill_id"]);
+                }
+            });
+        }
+
+        [Fact]
+        public void Send_VAT_from_the_report_tab_menu_sends_the_bill_focused_there_once()
+        {
+            Host.Run(() =>
+            {
+                Host.Reset();
+                using (var form = Host.Open())
+                {
+                    var tabs = Host.Get<XtraTabControl>(form, "xtraTabControl1");
+                    tabs.SelectedTabPage = Host.Get<XtraTabPage>(form, "xtraTabPage3");
+                    var report = Host.Get<BandedGridView>(form, "bandedGridView1");
+                    report.FocusedRowHandle = 1;
+                    Assert.Equal("B1", report.GetFocusedDataRow()["num"]);
+                    Host.Answer(Host.Button("Yes"));
+                    Host.Get<ToolStripMenuItem>(form, "toolStripMenuItem1").PerformClick();
+                    var vatBillId = Host.Scalar("SELECT vat_bill_id FROM ejor_bill WHERE num = 'B1'");
+                    Assert.Matches("^[0-9]{33}$", vatBillId.ToString());
+                    Assert.Equal(vatBillId, report.GetRowCellValue(1, "vat_bill_id"));
+
+                    Host.Answer(Host.Button("Yes"));
+                    Host.Get<ToolStripMenuItem>(form, "toolStripMenuItem1").PerformClick();
+                    Assert.Equal(new[] { "НӨАТ илгээх үү?", "НӨАТ илгээх үү?" }, Host.Messages);
+                    Assert.Equal(vatBillId, Host.Scalar("SELECT vat_bill_id FROM ejor_bill WHERE num = 'B1'"));
+                    Assert.Equal(1L, Host.Scalar("SELECT count(vat_bill_id) FROM ejor_bill"));
                 }
             });
         }
