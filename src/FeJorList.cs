@@ -207,7 +207,7 @@ namespace eJor
             e.Handled = true;
         }
 
-        private void FrmMaterialList_Load(object sender, EventArgs e)
+        private void FeJorList_Load(object sender, EventArgs e)
         {
             this.lookUpEdit2.Select();
             this.lookUpEdit2.SelectAll();
@@ -298,7 +298,7 @@ namespace eJor
 
         private void LoadReportData()
         {
-            ShowLoading(ReportProcess, BACKGROUND_PROCESS_Completed2, "Хүлээнэ үү...");
+            ShowLoading(ReportProcess, ReportCompleted, "Хүлээнэ үү...");
         }
 
         private void LoadRefundData()
@@ -382,7 +382,7 @@ namespace eJor
             ShowLoading(RefundProcess, "Хүлээнэ үү...");
         }
 
-        private void barButtonItem2_ItemClick(object sender, ItemClickEventArgs e)
+        private void barExcelMain_ItemClick(object sender, ItemClickEventArgs e)
         {
             ToExcel("eJorList", grid);
         }
@@ -392,12 +392,12 @@ namespace eJor
             ToExcel("eJorRefund", grid3);
         }
 
-        private void barButtonItem2_ItemClick_1(object sender, ItemClickEventArgs e)
+        private void barExcelReport_ItemClick(object sender, ItemClickEventArgs e)
         {
             ToExcel("eJorReport", grid2);
         }
 
-        private void BarButtonItem1_ItemClick(object sender, ItemClickEventArgs e)
+        private void barPrintList_ItemClick(object sender, ItemClickEventArgs e)
         {
             ShowPrint(new rep_eJorList
             {
@@ -407,7 +407,7 @@ namespace eJor
             });
         }
 
-        private void tulsenOzNot_ItemClick(object sender, ItemClickEventArgs e)
+        private void barPrintList2_ItemClick(object sender, ItemClickEventArgs e)
         {
             ShowPrint(new rep_eJorList2
             {
@@ -996,7 +996,7 @@ namespace eJor
             this.barPrintList2.Caption = "Жорын тайлан 2";
             this.barPrintList2.Id = 7;
             this.barPrintList2.Name = "barPrintList2";
-            this.barPrintList2.ItemClick += new ItemClickEventHandler(this.tulsenOzNot_ItemClick);
+            this.barPrintList2.ItemClick += new ItemClickEventHandler(this.barPrintList2_ItemClick);
             // 
             // barManager3
             // 
@@ -1107,7 +1107,7 @@ namespace eJor
             this.barPrintList.Caption = "Жорын тайлан";
             this.barPrintList.Id = 2;
             this.barPrintList.Name = "barPrintList";
-            this.barPrintList.ItemClick += new ItemClickEventHandler(this.BarButtonItem1_ItemClick);
+            this.barPrintList.ItemClick += new ItemClickEventHandler(this.barPrintList_ItemClick);
             // 
             // barManager2
             // 
@@ -1202,7 +1202,7 @@ namespace eJor
             this.barExcelMain.Caption = "Жагсаалт";
             this.barExcelMain.Id = 0;
             this.barExcelMain.Name = "barExcelMain";
-            this.barExcelMain.ItemClick += new ItemClickEventHandler(this.barButtonItem2_ItemClick);
+            this.barExcelMain.ItemClick += new ItemClickEventHandler(this.barExcelMain_ItemClick);
             // 
             // barExcelRefund
             // 
@@ -1216,7 +1216,7 @@ namespace eJor
             this.barExcelReport.Caption = "Тайлан";
             this.barExcelReport.Id = 6;
             this.barExcelReport.Name = "barExcelReport";
-            this.barExcelReport.ItemClick += new ItemClickEventHandler(this.barButtonItem2_ItemClick_1);
+            this.barExcelReport.ItemClick += new ItemClickEventHandler(this.barExcelReport_ItemClick);
             // 
             // barManager1
             // 
@@ -1945,7 +1945,7 @@ namespace eJor
             this.Name = "FeJorList";
             this.ShowIcon = false;
             this.Text = "Цахим жор";
-            this.Load += new EventHandler(this.FrmMaterialList_Load);
+            this.Load += new EventHandler(this.FeJorList_Load);
             this.Shown += new EventHandler(this.FeJorList_Shown);
             ((ISupportInitialize)(this.grid)).EndInit();
             this.contextMenuStrip1.ResumeLayout(false);
@@ -1994,7 +1994,7 @@ namespace eJor
             DBRes.Fill(DsMain, "rep_eJor;", ReportTableName);
         }
 
-        private void BACKGROUND_PROCESS_Completed2()
+        private void ReportCompleted()
         {
             grid2.DataSource = DsMain.Tables[ReportTableName];
         }

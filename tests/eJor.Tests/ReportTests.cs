@@ -12,7 +12,7 @@ using Xunit;
 
 namespace eJor.Tests
 {
-    // The printed reports (BarButtonItem1_ItemClick, tulsenOzNot_ItemClick) and the Excel report
+    // The printed reports (barPrintList_ItemClick, barPrintList2_ItemClick) and the Excel report
     // (Date_print_Click), read from the .xlsx of their documents.
     public class ReportTests
     {
