@@ -155,36 +155,33 @@ namespace eJor
             this.simpleButton2.Image = (Image)_static.rm.GetObject("btn_excel");
             this.btnGroup.Image = (Image)_static.rm.GetObject("btn_group");
 
-            var _View = this.gridView1;
-            _View.RowCellStyle += new RowCellStyleEventHandler(this.View_RowCellStyle);
-            _View.KeyDown += new KeyEventHandler(this.View_KeyDown);
+            this.gridView1.RowCellStyle += new RowCellStyleEventHandler(this.View_RowCellStyle);
+            this.gridView1.KeyDown += new KeyEventHandler(this.View_KeyDown);
 
-            var _View1 = this.gridView2;
-            _View1.RowCellStyle += new RowCellStyleEventHandler(this.View_RowCellStyle);
-            _View1.KeyDown += new KeyEventHandler(this.View_KeyDown);
+            this.gridView2.RowCellStyle += new RowCellStyleEventHandler(this.View_RowCellStyle);
+            this.gridView2.KeyDown += new KeyEventHandler(this.View_KeyDown);
 
-            var _View2 = this.bandedGridView1;
-            _View2.RowCellStyle += new RowCellStyleEventHandler(this.View_RowCellStyle);
-            _View2.KeyDown += new KeyEventHandler(this.View_KeyDown);
+            this.bandedGridView1.RowCellStyle += new RowCellStyleEventHandler(this.View_RowCellStyle);
+            this.bandedGridView1.KeyDown += new KeyEventHandler(this.View_KeyDown);
 
             grid.MouseDoubleClick += grid_MouseDoubleClick;
             grid2.MouseDoubleClick += grid_MouseDoubleClick;
         }
 
-        private string GetSelectionText(GridView e)
+        private string GetSelectionText(GridView view)
         {
-            var stringBuilder = string.Empty;
-            for (var i = 0; i < e.SelectedRowsCount; i++)
+            var text = string.Empty;
+            for (var i = 0; i < view.SelectedRowsCount; i++)
             {
-                var startRowIndex = e.GetSelectedRows()[i];
-                var empty = string.Empty;
-                foreach (var gridColumn in e.GetSelectedCells(startRowIndex))
-                    empty = empty + (empty != string.Empty ? ";" : string.Empty) +
-                            e.GetRowCellDisplayText(startRowIndex, gridColumn);
-                stringBuilder = stringBuilder + (stringBuilder != string.Empty ? "\r\n" : string.Empty) + empty;
+                var rowHandle = view.GetSelectedRows()[i];
+                var line = string.Empty;
+                foreach (var gridColumn in view.GetSelectedCells(rowHandle))
+                    line = line + (line != string.Empty ? ";" : string.Empty) +
+                           view.GetRowCellDisplayText(rowHandle, gridColumn);
+                text = text + (text != string.Empty ? "\r\n" : string.Empty) + line;
             }
 
-            return stringBuilder;
+            return text;
         }
 
         private void View_RowCellStyle(object sender, RowCellStyleEventArgs e)
