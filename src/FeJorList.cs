@@ -101,7 +101,7 @@ namespace eJor
         private BarButtonItem barButtonItem9;
         private BarCheckItem barCheckItem2;
         private BarButtonItem barButtonItem10;
-        private DropDownButton simpleButton1;
+        private DropDownButton btnPrint2;
         private XtraTabPage xtraTabPage2;
         private SimpleButton simpleButton2;
         private LabelControl labelControl5;
@@ -151,7 +151,7 @@ namespace eJor
             this.btnSelect.Image = (Image)_static.rm.GetObject("btn_select");
             this.btnOzTailanNot.Image = (Image)_static.rm.GetObject("btn_excel");
             this.btnOzTailan.Image = (Image)_static.rm.GetObject("btn_print");
-            this.simpleButton1.Image = (Image)_static.rm.GetObject("btn_print");
+            this.btnPrint2.Image = (Image)_static.rm.GetObject("btn_print");
             this.simpleButton2.Image = (Image)_static.rm.GetObject("btn_excel");
             this.btnGroup.Image = (Image)_static.rm.GetObject("btn_group");
 
@@ -554,7 +554,7 @@ namespace eJor
             this.colVatBillId = new GridColumn();
             this.colNote = new GridColumn();
             this.panel1 = new Panel();
-            this.simpleButton1 = new DropDownButton();
+            this.btnPrint2 = new DropDownButton();
             this.popupMenu3 = new PopupMenu(this.components);
             this.barPrintList2 = new BarButtonItem();
             this.barManager3 = new BarManager(this.components);
@@ -951,7 +951,7 @@ namespace eJor
             // 
             // panel1
             // 
-            this.panel1.Controls.Add(this.simpleButton1);
+            this.panel1.Controls.Add(this.btnPrint2);
             this.panel1.Controls.Add(this.btnOzTailan);
             this.panel1.Controls.Add(this.btnOzTailanNot);
             this.panel1.Controls.Add(this.labelControl3);
@@ -967,17 +967,17 @@ namespace eJor
             this.panel1.Size = new Size(1030, 40);
             this.panel1.TabIndex = 0;
             // 
-            // simpleButton1
+            // btnPrint2
             // 
-            this.simpleButton1.Anchor = AnchorStyles.Top | AnchorStyles.Right;
-            this.simpleButton1.DropDownArrowStyle = DropDownArrowStyle.Hide;
-            this.simpleButton1.DropDownControl = this.popupMenu3;
-            this.simpleButton1.Location = new Point(910, 9);
-            this.simpleButton1.Name = "simpleButton1";
-            this.simpleButton1.Size = new Size(112, 23);
-            this.simpleButton1.TabIndex = 50;
-            this.simpleButton1.Text = "Хэвлэх 2";
-            this.simpleButton1.ToolTip = "Тайлан хэвлэх";
+            this.btnPrint2.Anchor = AnchorStyles.Top | AnchorStyles.Right;
+            this.btnPrint2.DropDownArrowStyle = DropDownArrowStyle.Hide;
+            this.btnPrint2.DropDownControl = this.popupMenu3;
+            this.btnPrint2.Location = new Point(910, 9);
+            this.btnPrint2.Name = "btnPrint2";
+            this.btnPrint2.Size = new Size(112, 23);
+            this.btnPrint2.TabIndex = 50;
+            this.btnPrint2.Text = "Хэвлэх 2";
+            this.btnPrint2.ToolTip = "Тайлан хэвлэх";
             // 
             // popupMenu3
             // 
