@@ -24,7 +24,7 @@ namespace eJor
 	public class rep_eJorList : DevExpress.XtraReports.UI.XtraReport
 	{
 		/// <summary>
-		/// Shared by every query in OnBeforeprint: each Fill targets the table name tbl1, and the
+		/// Shared by every query in OnBeforePrint: each Fill targets the table name tbl1, and the
 		/// report binds to that same table.
 		/// </summary>
 		private DataSet ds = new DataSet();
@@ -41,7 +41,7 @@ namespace eJor
 		private DevExpress.XtraReports.UI.BottomMarginBand BottomMargin;
 		private DevExpress.XtraReports.UI.ReportHeaderBand ReportHeader;
 		private DevExpress.XtraReports.UI.XRLabel lbl_date_created;
-		private DevExpress.XtraReports.UI.XRLabel xrLabel1;
+		private DevExpress.XtraReports.UI.XRLabel lbl_period_value;
 		private DevExpress.XtraReports.UI.XRLabel lbl_period;
 		private DevExpress.XtraReports.UI.XRTable tbl_header;
 		private DevExpress.XtraReports.UI.XRTableRow row_header;
@@ -81,7 +81,7 @@ namespace eJor
 		/// <summary>
 		/// Runs on BeforePrint, so w_id and both dates must be set before printing starts.
 		/// </summary>
-		private void OnBeforeprint(object sender, PrintEventArgs args)
+		private void OnBeforePrint(object sender, PrintEventArgs args)
 		{
 			//Current date time
 			FormPlugin.DBRes.Fill(ds, "SELECT DateAdd(dd, DateDiff(d, 0, GETDATE()), 0) dades", "tbl1");
@@ -97,7 +97,7 @@ namespace eJor
 				// The department is appended only when its text is neither empty nor N/A.
 				if (business != "" && business != "N/A")lbl_date_created.Text += " - " + business;
 			}
-			this.xrLabel1.Text = string.Format("{0:yyyy.MM.dd}", date_start) + " - " + string.Format("{0:yyyy.MM.dd}", date_end);
+			this.lbl_period_value.Text = string.Format("{0:yyyy.MM.dd}", date_start) + " - " + string.Format("{0:yyyy.MM.dd}", date_end);
 			
 			FormPlugin.DBRes.AddParam(new SqlParameter("city", SqlDbType.Int)).Value = w_id;
 
@@ -166,7 +166,7 @@ namespace eJor
 			this.hdr_Quantity_total = new DevExpress.XtraReports.UI.XRTableCell();
 			this.hdr_total = new DevExpress.XtraReports.UI.XRTableCell();
 			this.lbl_period = new DevExpress.XtraReports.UI.XRLabel();
-			this.xrLabel1 = new DevExpress.XtraReports.UI.XRLabel();
+			this.lbl_period_value = new DevExpress.XtraReports.UI.XRLabel();
 			this.lbl_date_created = new DevExpress.XtraReports.UI.XRLabel();
 			this.ReportFooter = new DevExpress.XtraReports.UI.ReportFooterBand();
 			this.lbl_sign1 = new DevExpress.XtraReports.UI.XRLabel();
@@ -331,7 +331,7 @@ namespace eJor
 			this.lbl_title,
 			this.tbl_header,
 			this.lbl_period,
-			this.xrLabel1,
+			this.lbl_period_value,
 			this.lbl_date_created});
 			this.ReportHeader.HeightF = 77.16667F;
 			this.ReportHeader.Name = "ReportHeader";
@@ -466,16 +466,16 @@ namespace eJor
 			this.lbl_period.Text = "Period:";
 			this.lbl_period.TextAlignment = DevExpress.XtraPrinting.TextAlignment.MiddleRight;
 			// 
-			// xrLabel1
+			// lbl_period_value
 			// 
-			this.xrLabel1.Font = new System.Drawing.Font("Arial", 9F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-			this.xrLabel1.LocationFloat = new DevExpress.Utils.PointFloat(302.0835F, 23F);
-			this.xrLabel1.Name = "xrLabel1";
-			this.xrLabel1.Padding = new DevExpress.XtraPrinting.PaddingInfo(2, 2, 0, 0, 100F);
-			this.xrLabel1.SizeF = new System.Drawing.SizeF(195.1368F, 18F);
-			this.xrLabel1.StylePriority.UseFont = false;
-			this.xrLabel1.StylePriority.UseTextAlignment = false;
-			this.xrLabel1.TextAlignment = DevExpress.XtraPrinting.TextAlignment.MiddleLeft;
+			this.lbl_period_value.Font = new System.Drawing.Font("Arial", 9F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+			this.lbl_period_value.LocationFloat = new DevExpress.Utils.PointFloat(302.0835F, 23F);
+			this.lbl_period_value.Name = "lbl_period_value";
+			this.lbl_period_value.Padding = new DevExpress.XtraPrinting.PaddingInfo(2, 2, 0, 0, 100F);
+			this.lbl_period_value.SizeF = new System.Drawing.SizeF(195.1368F, 18F);
+			this.lbl_period_value.StylePriority.UseFont = false;
+			this.lbl_period_value.StylePriority.UseTextAlignment = false;
+			this.lbl_period_value.TextAlignment = DevExpress.XtraPrinting.TextAlignment.MiddleLeft;
 			// 
 			// lbl_date_created
 			// 
@@ -650,7 +650,7 @@ namespace eJor
 			this.PageWidth = 827;
 			this.PaperKind = System.Drawing.Printing.PaperKind.A4;
 			this.Version = "15.2";
-			this.BeforePrint += new System.Drawing.Printing.PrintEventHandler(this.OnBeforeprint);
+			this.BeforePrint += new System.Drawing.Printing.PrintEventHandler(this.OnBeforePrint);
 			((System.ComponentModel.ISupportInitialize)(this.tbl_detail)).EndInit();
 			((System.ComponentModel.ISupportInitialize)(this.tbl_header)).EndInit();
 			((System.ComponentModel.ISupportInitialize)(this.tbl_footer)).EndInit();

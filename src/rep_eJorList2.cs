@@ -63,7 +63,7 @@ namespace eJor
 		/// <summary>
 		/// Runs on BeforePrint, so warehouse_id and both dates must be set before printing starts.
 		/// </summary>
-		private void OnBeforeprint(object sender, PrintEventArgs args)
+		private void OnBeforePrint(object sender, PrintEventArgs args)
 		{
 			FormPlugin.DBRes.AddParam(new SqlParameter("@w_id", SqlDbType.Int)).Value = warehouse_id;
 			FormPlugin.DBRes.Fill(ds, "SELECT w_name FROM qcp01007 WHERE w_id = @w_id", "warehouse");
@@ -389,7 +389,7 @@ namespace eJor
 			this.PageWidth = 827;
 			this.PaperKind = System.Drawing.Printing.PaperKind.A4;
 			this.Version = "15.2";
-			this.BeforePrint += new System.Drawing.Printing.PrintEventHandler(this.OnBeforeprint);
+			this.BeforePrint += new System.Drawing.Printing.PrintEventHandler(this.OnBeforePrint);
 			((System.ComponentModel.ISupportInitialize)(this.tbl_detail)).EndInit();
 			((System.ComponentModel.ISupportInitialize)(this.tbl_header)).EndInit();
 			((System.ComponentModel.ISupportInitialize)(this.tbl_footer)).EndInit();
